@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+    /**
+     * The user's gender.
+     */
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female,
+    }
+}
