@@ -6,9 +6,10 @@ using UnityEngine;
 
 public static class Scenes
 {
-	// point1 to point13; deer flee to point2, and Level1's spawner stands at (0, 0, 30).
+	// point1 to point13. Deer flee to point2, off to the side of the spawner at (0, 0, 30), so
+	// that a deer killed there does not stand between the player and one that flees.
 	static readonly Vector3[] points = {
-		new Vector3 (-20, 0, 40), new Vector3 (0, 0, 80), new Vector3 (20, 0, 40), new Vector3 (-40, 0, 10),
+		new Vector3 (-20, 0, 40), new Vector3 (-60, 0, 30), new Vector3 (20, 0, 40), new Vector3 (-40, 0, 10),
 		new Vector3 (40, 0, 60), new Vector3 (-30, 0, 55), new Vector3 (40, 0, 10), new Vector3 (40, 0, 25),
 		new Vector3 (-40, 0, 70), new Vector3 (30, 0, 55), new Vector3 (-10, 0, 100), new Vector3 (10, 0, 100),
 		new Vector3 (-40, 0, 25)
