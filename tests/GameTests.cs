@@ -138,8 +138,8 @@ public class GameTests
 		};
 		for (int n = 1; n <= 5; n++) {
 			Level (n);
-			Assert.Equal (placed [n - 1], string.Join (" ", Deer ().Select (d => d.name + "@" + Engine.objects.Find (
-				m => m.name.StartsWith ("point") || m.name == "spawner" ? Vector3.Distance (m.transform.position, d.transform.position) < 0.01f : false).name)));
+			Assert.Equal (placed [n - 1], string.Join (" ", Deer ().Select (d => d.name + "@" + Engine.objects.Find (m =>
+				(m.name.StartsWith ("point") || m.name == "spawner") && Vector3.Distance (m.transform.position, d.transform.position) < 0.01f).name)));
 			if (n >= 4) {
 				Do ($"wait 2.9");
 				Assert.Equal (3, Deer ().Count);
