@@ -32,8 +32,8 @@ public class MyUnitySingleton : MonoBehaviour
 	{
 		
 		// Only starts when idle, so returning to a scene does not restart the track.
-		if (!GetComponent<AudioSource>().audio.isPlaying) {
-			GetComponent<AudioSource>().audio.Play ();
+		if (!GetComponent<AudioSource>().isPlaying) {
+			GetComponent<AudioSource>().Play ();
 		}
 	}
 

@@ -111,10 +111,6 @@ namespace UnityEngine
 			get { return gameObject.transform; }
 		}
 
-		public AudioSource audio {
-			get { return gameObject.audio; }
-		}
-
 		public Animation animation {
 			get { return GetComponent<Animation> (); }
 		}
