@@ -53,7 +53,7 @@ public class InExitGameGUI : MonoBehaviour {
 		float rx = Screen.width / native_width;//屏幕实际宽度/游戏中所适须要的宽度
 		float ry = Screen.height / native_height;
 		// Rects are in 1280x800 units. A 1920x1200 screen scales both axes by 1.5.
-		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (rx, ry, 1));
 		
 		if (isQuit == true) {
 			Time.timeScale = 0;

@@ -33,7 +33,7 @@ public class health : MonoBehaviour
 		float rx = Screen.width / width;
 		float ry = Screen.height / height;
 		// With no depth set, these boxes draw under the exit dialog.
-		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (rx, ry, 1));
 
 		GUI.Box (healthBGR, string.Empty, healthBGtext);
 		GUI.Box (logoBGR, string.Empty, logoBG);

@@ -61,7 +61,7 @@ public class time : MonoBehaviour {
     {
         float rx = Screen.width / width;
         float ry = Screen.height / height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
         GUI.Box(times, "Time ", timeBGR);
         // The last tick can leave ttime slightly negative, and rounding shows -0.3 as 0.
         GUI.Label(times, "Time: "+ Mathf.RoundToInt(ttime), timeBGR);

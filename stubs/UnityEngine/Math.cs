@@ -9,6 +9,8 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 
+		public static Vector3 zero;
+
 		public Vector3 (float x, float y, float z)
 		{
 			this.x = x;
