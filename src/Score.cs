@@ -163,7 +163,7 @@ public class Score : MonoBehaviour {
         GUI.Box(scoreR, "Score:" + GameScore, scor);
         if (Application.loadedLevelName == "Level1")
         {
-            GUI.Box(counter, "Stags Left " + Mathf.RoundToInt(count) + "/2", countBGR);
+            GUI.Box(counter, "Stags Left " + count + "/2", countBGR);
             // The target is 100 points per stag in the level. compe is never cleared in this
             // scene, so the win screen stays until another scene loads.
             if (GameScore >= 200)
@@ -173,7 +173,7 @@ public class Score : MonoBehaviour {
         }
         if (Application.loadedLevelName == "Level2")
         {
-            GUI.Box(counter, "Stags Left " + Mathf.RoundToInt(count) + "/3", countBGR);
+            GUI.Box(counter, "Stags Left " + count + "/3", countBGR);
             if (GameScore >= 300)
             {
                 compe = true;
@@ -181,7 +181,7 @@ public class Score : MonoBehaviour {
         }
         if (Application.loadedLevelName == "Level3")
         {
-            GUI.Box(counter, "Stags Left " + Mathf.RoundToInt(count) + "/5", countBGR);
+            GUI.Box(counter, "Stags Left " + count + "/5", countBGR);
             if (GameScore >= 500)
             {
                 compe = true;
@@ -189,7 +189,7 @@ public class Score : MonoBehaviour {
         }
         if (Application.loadedLevelName == "Level4")
         {
-            GUI.Box(counter, "Stags Left " + Mathf.RoundToInt(count) + "/8", countBGR);
+            GUI.Box(counter, "Stags Left " + count + "/8", countBGR);
             if (GameScore >= 800)
             {
                 compe = true;
@@ -197,7 +197,7 @@ public class Score : MonoBehaviour {
         }
         if (Application.loadedLevelName == "Level5")
         {
-            GUI.Box(counter, "Stags Left " + Mathf.RoundToInt(count) + "/9", countBGR);
+            GUI.Box(counter, "Stags Left " + count + "/9", countBGR);
             if (GameScore >= 900)
             {
                 compe = true;
