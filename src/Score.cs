@@ -86,7 +86,7 @@ public class Score : MonoBehaviour {
 
     private int once;
 
-    private AdmobVNTIS_Interstitial intertitial;
+    private AdmobVNTIS_Interstitial interstitial;
 
     private bool addCheck;
 
@@ -261,8 +261,8 @@ public class Score : MonoBehaviour {
             {
                 addCheck = false;
 
-                intertitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
-                intertitial.showInterstitial();
+                interstitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+                interstitial.showInterstitial();
             }
         }
         // The pause button stays drawn and clickable over the win screen.

@@ -11,23 +11,23 @@ public class camerabullets : MonoBehaviour
 	// Use this for initialization
 	
 
-	void SetUp (GameObject victom, Transform bullet, Vector3 hitpoint)
+	void SetUp (GameObject victim, Transform bullet, Vector3 hitpoint)
 	{
 		// Unity's null check also treats destroyed objects as false.
-		if (victom) {
+		if (victim) {
 			this.bullet = bullet;
-			Target = victom;
+			Target = victim;
 			// Integer Random.Range excludes the maximum. X and z offsets run from -25 to 24, and
 			// the height is 2 to 4 units above the victim.
-			transform.position = victom.transform.position + new Vector3 (Random.Range (-25, 25), Random.Range (2, 5), Random.Range (-25, 25));
+			transform.position = victim.transform.position + new Vector3 (Random.Range (-25, 25), Random.Range (2, 5), Random.Range (-25, 25));
 			transform.LookAt (Target.transform.position);
 		}
 	}
 
-	void View (GameObject victom, Transform bullet, Vector3 hitpoint)
+	void View (GameObject victim, Transform bullet, Vector3 hitpoint)
 	{
-		if (victom) {
-			Target = victom;
+		if (victim) {
+			Target = victim;
 			transform.LookAt (Target.transform.position);
 		}
 	}

@@ -23,7 +23,7 @@ public class end : MonoBehaviour
 	public GameObject ScoreGUI1;
 	private bool toggleScore;
 
-	private AdmobVNTIS_Interstitial intertitial;
+	private AdmobVNTIS_Interstitial interstitial;
 	public bool addcheck;
 	public float height = 800f;
 	private int once;
@@ -84,8 +84,8 @@ public class end : MonoBehaviour
 			// per game-over.
 			if (addcheck == true) {
 				addcheck=false;
-				intertitial = (AdmobVNTIS_Interstitial)GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent ("AdmobVNTIS_Interstitial");
-				intertitial.showInterstitial ();	
+				interstitial = (AdmobVNTIS_Interstitial)GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent ("AdmobVNTIS_Interstitial");
+				interstitial.showInterstitial ();	
 			}
 
 
