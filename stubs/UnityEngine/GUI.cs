@@ -24,7 +24,7 @@ namespace UnityEngine
 		}
 
 		public static int depth;
-		public static Matrix4x4 matrix = Matrix4x4.TRS (new Vector3 (), Quaternion.identity, new Vector3 (1, 1, 1));
+		public static Matrix4x4 matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (1, 1, 1));
 		public static List<Drawn> drawn = new List<Drawn> ();
 
 		public static void Label (Rect position, string text, GUIStyle style)
